@@ -1,0 +1,14 @@
+namespace NendUnityPlugin.Common
+{
+    /// <summary>
+    /// Error codes for ad failures, starting at 0.
+    /// </summary>
+    public enum NendErrorCode
+    {
+        AD_SIZE_TOO_LARGE     = 0,
+        INVALID_RESPONSE_TYPE = 1,
+        FAILED_AD_REQUEST     = 2,
+        FAILED_AD_DOWNLOAD    = 3,
+        AD_SIZE_DIFFERENCES   = 4
+    }
+}

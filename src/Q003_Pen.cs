@@ -1,0 +1,5 @@
+using UnityEngine;
+public class Q003_Pen : ItemObject {
+	private void Update () {
+	}
+}

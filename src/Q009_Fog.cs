@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+using aCommon;
+
+public class Q009_Fog : ItemObject
+{
+	/// <summary>
+	/// Triggers the fog's Start animation.
+	/// </summary>
+	public void FogErase()
+	{
+		m_mainImage.GetComponent<Animator>().SetTrigger("Start");
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using aCommon;
+using aSound;
+
+/// <summary>
+/// Carries only the ItemObject behaviour of its base type.
+/// </summary>
+public class Q009_Hane : ItemObject
+{
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class Quiz006 : QuizData
+{
+	/// <summary>
+	/// Hint 23 once the ghost is captured, otherwise 22.
+	/// </summary>
+	public override int GetHelpNo()
+	{
+		Q006_Obake ob = m_scene.GetItemClass<Q006_Obake>();
+		if(ob.IsSuccess()){
+			return(23);
+		}
+
+		return(22);
+	}
+}

@@ -35,7 +35,7 @@ public class HttpTime : AliHttp
 			m_endFlag = true;
 
 			// 成功した場合
-			if( GetErrorNo() == ERRORNO.NONE ) {
+			if( GetErrorNo() == ALI_RESULT_ERROR_NO.RESULT_ERROR_NO_NON ) {
 				Dictionary<string, System.Object> date = GetResultData() as Dictionary<string, System.Object>;
 				if( date == null ) {
 					return;

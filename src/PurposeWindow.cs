@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public delegate void PurposeWindowSePlay(int no);
 
 /// <summary>
 /// Modal message window driven by its Animator: opens, waits for a tap or one of two buttons, plays

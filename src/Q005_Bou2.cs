@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
-using aCommon;
-using aSound;
 using UnityEngine.UI;
 
 public class Q005_Bou2 : ItemObject

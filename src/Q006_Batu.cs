@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
-using aCommon;
 
 public class Q006_Batu : ItemObject
 {

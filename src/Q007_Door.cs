@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using aCommon;
-using aSound;
 
 public class Q007_Door : DoorObject
 {

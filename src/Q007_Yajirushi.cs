@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
-using aCommon;
-using aSound;
 
 public class Q007_Yajirushi : ItemObject
 {

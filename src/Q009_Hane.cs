@@ -1,6 +1,4 @@
 using UnityEngine;
-using aCommon;
-using aSound;
 
 /// <summary>
 /// Carries only the ItemObject behaviour of its base type.

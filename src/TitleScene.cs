@@ -24,7 +24,7 @@ public class TitleScene : ParentScene {
 	// Use this for initialization
 	protected void Start () {
 		base.Start();
-		if (AliLanguage.g_lang != LANGUAGE_NO.JPN){
+		if (AliLanguage.g_lang != AliLanguage.ALI_LANGUAGE.ALI_LANGUAGE_JA){
 			m_formButton.SetActive(false);
 		}
 	

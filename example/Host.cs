@@ -40,7 +40,7 @@ namespace Example
 		}
 
 		/// <summary>
-		/// Registers everything, loads the boot scene and runs a second of frames.
+		/// Registers everything, loads the boot scene and runs two seconds of frames.
 		/// </summary>
 		public void Start()
 		{
@@ -53,7 +53,7 @@ namespace Example
 			}
 			Engine.SceneLoaded += name => m_out.WriteLine("scene " + name);
 			SceneManager.LoadScene("BootScene");
-			Engine.Run(1);
+			Engine.Run(2);
 		}
 
 		/// <summary>

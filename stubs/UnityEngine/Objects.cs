@@ -16,7 +16,7 @@ namespace UnityEngine
 	public class Object
 	{
 		internal bool m_destroyed;
-		string m_name;
+		string m_name = "";
 
 		public virtual string name { get { return m_name; } set { m_name = value; } }
 
@@ -59,11 +59,6 @@ namespace UnityEngine
 			if ((object)parent != null) copy.transform.SetParent(parent, false);
 			Engine.AwakeTree(copy);
 			return (T)map[original];
-		}
-
-		public static T Instantiate<T>(T original) where T : Object
-		{
-			return Instantiate(original, null);
 		}
 
 		static GameObject CopyTree(GameObject src, Dictionary<object, object> map)

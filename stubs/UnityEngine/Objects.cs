@@ -82,7 +82,9 @@ namespace UnityEngine
 			}
 			foreach (Transform child in st.m_children)
 			{
-				CopyTree(child.gameObject, map).transform.SetParent(dt, false);
+				Transform ct = CopyTree(child.gameObject, map).transform;
+				ct.m_parent = dt;
+				dt.m_children.Add(ct);
 			}
 			return go;
 		}

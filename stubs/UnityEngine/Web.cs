@@ -37,7 +37,7 @@ namespace UnityEngine.Networking
 
 	public class UnityWebRequest
 	{
-		static readonly HttpClient s_client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
+		static readonly HttpClient s_client = new HttpClient(new HttpClientHandler { UseProxy = false }) { Timeout = TimeSpan.FromSeconds(30) };
 		string m_url;
 		WWWForm m_form;
 

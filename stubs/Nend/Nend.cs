@@ -1,6 +1,6 @@
 // Stands in for the nend ad plugin (an ad service: plain, no fill). NendAdBanner.Show reports a
 // failure to receive; NendAdInterstitialVideo.Load fails to load unless a test's own call sets
-// TestFill, then it loads and Show closes the ad.
+// TestFill, then it loads and Show closes the ad. Results come on the next frame, as the SDK's do.
 using System;
 using NendUnityPlugin.Common;
 using UnityEngine;
@@ -24,10 +24,10 @@ namespace NendUnityPlugin.AD
 
 		public void Show()
 		{
-			if (AdFailedToReceive != null)
+			Engine.s_later.Add(() =>
 			{
-				AdFailedToReceive(this, new NendAdErrorEventArgs { Message = "No ad to show." });
-			}
+				if (AdFailedToReceive != null) AdFailedToReceive(this, new NendAdErrorEventArgs { Message = "No ad to show." });
+			});
 		}
 
 		public void Hide()
@@ -52,9 +52,9 @@ namespace NendUnityPlugin.AD.Video
 			{
 				m_loaded = true;
 			}
-			else if (AdFailedToLoad != null)
+			else
 			{
-				AdFailedToLoad(this, 204);
+				Engine.s_later.Add(() => { if (AdFailedToLoad != null) AdFailedToLoad(this, 204); });
 			}
 		}
 
@@ -67,7 +67,7 @@ namespace NendUnityPlugin.AD.Video
 		{
 			Action<NendAdVideo> done = m_loaded ? AdClosed : AdFailedToPlay;
 			m_loaded = false;
-			if (done != null) done(this);
+			Engine.s_later.Add(() => { if (done != null) done(this); });
 		}
 	}
 

@@ -14,6 +14,8 @@ namespace UnityEngine
 		internal static List<GameObject> s_objects = new List<GameObject>();
 		internal static List<Object> s_destroyQueue = new List<Object>();
 		internal static List<Coroutine> s_coroutines = new List<Coroutine>();
+		// Callbacks of plugin stand-ins, delivered at the start of the next frame as a native SDK would.
+		internal static List<Action> s_later = new List<Action>();
 		internal static int s_buildDepth;
 		internal static int s_assetDepth;
 		internal static int s_frame;
@@ -67,6 +69,9 @@ namespace UnityEngine
 			s_frame++;
 			s_deltaTime = Math.Max(1, QualitySettings.vSyncCount) / 60f;
 			Input.BeginFrame();
+			Action[] later = s_later.ToArray();
+			s_later.Clear();
+			foreach (Action a in later) a();
 			var list = new List<MonoBehaviour>();
 			foreach (GameObject go in SceneObjects())
 			{
@@ -114,6 +119,7 @@ namespace UnityEngine
 			s_objects.Clear();
 			s_destroyQueue.Clear();
 			s_coroutines.Clear();
+			s_later.Clear();
 			s_scenes.Clear();
 			s_prefabs.Clear();
 			s_assets.Clear();

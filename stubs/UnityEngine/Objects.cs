@@ -16,7 +16,7 @@ namespace UnityEngine
 	public class Object
 	{
 		internal bool m_destroyed;
-		string m_name;
+		string m_name = "";
 
 		public virtual string name { get { return m_name; } set { m_name = value; } }
 
@@ -61,11 +61,6 @@ namespace UnityEngine
 			return (T)map[original];
 		}
 
-		public static T Instantiate<T>(T original) where T : Object
-		{
-			return Instantiate(original, null);
-		}
-
 		static GameObject CopyTree(GameObject src, Dictionary<object, object> map)
 		{
 			var go = new GameObject(src.name, true);
@@ -87,7 +82,9 @@ namespace UnityEngine
 			}
 			foreach (Transform child in st.m_children)
 			{
-				CopyTree(child.gameObject, map).transform.SetParent(dt, false);
+				Transform ct = CopyTree(child.gameObject, map).transform;
+				ct.m_parent = dt;
+				dt.m_children.Add(ct);
 			}
 			return go;
 		}

@@ -17,7 +17,7 @@ namespace Example
 	/// The host's part: registers the scenes and stage prefabs, loads the boot scene, and runs typed
 	/// commands (show, click, press, moveto, move, release, tap, wait, quit), each followed by 0.1 s
 	/// of frames. It stands in for Unity's EventSystem: a press goes to the nearest object (the one
-	/// named or a parent) with a Button or EventTrigger; its triggers get down and up, its Button
+	/// named or a parent) with a Button or EventTrigger; its EventTrigger gets down and up, its Button
 	/// the click when the pointer is let go over it. The pointer is touch fingerId 0.
 	/// </summary>
 	public class Host
@@ -60,6 +60,16 @@ namespace Example
 		/// Runs one command line; false once the program should end (quit, or Application.Quit).
 		/// </summary>
 		public bool Run(string line)
+		{
+			try {
+				return Command(line);
+			} catch (FormatException) {
+				m_out.WriteLine("not a number: " + line);
+				return !Engine.IsQuit;
+			}
+		}
+
+		bool Command(string line)
 		{
 			string[] a = line.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 			if (a.Length == 0) {

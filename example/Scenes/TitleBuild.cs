@@ -14,7 +14,6 @@ namespace Example.Scenes
 			GameObject canvas = Obj("TitleCanvas", null, 270, 480, 540, 960);
 			TitleScene title = canvas.AddComponent<TitleScene>();
 			canvas.AddComponent<HttpTime>();
-			Pic("TitleLogo", canvas, 0, 200, 440, 200);
 			Txt("StageText", canvas, -60, -60, "", 160, 50);
 			Set(title, "m_stageNumText", Txt("StageNum", canvas, 60, -60, "", 60, 50));
 			Btn("StageLeft", canvas, -180, -60, 70, 70, () => title.LRButtonClick(true));

@@ -1,0 +1,52 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Job 3 and the own banner: the title asks the game server stand-in for the day count and grants
+/// one daily point on a new day; MyBanner loads from it, and both give up without it.
+/// </summary>
+public class GameServerTests
+{
+	static bool WaitFor(GameRun g, Func<bool> done)
+	{
+		for (int i = 0; i < 100 && !done(); i++) g.Do("wait 0.2");
+		return done();
+	}
+
+	static int SavedDay()
+	{
+		return SaveData.SaveDataFromByte(GlobalData.GetSaveBin()).helpDay;
+	}
+
+	[Fact]
+	public void NewDayGivesOnePointAndTheBannerLoads()
+	{
+		using (GameRun g = new GameRun(null, true)) {
+			Assert.Equal(0, GlobalData.GetHelpPoint());
+			Assert.True(WaitFor(g, () => GlobalData.GetHelpPoint() == 1));
+			Assert.Equal((int)(DateTime.UtcNow.Date - DateTime.UnixEpoch).TotalDays, SavedDay());
+			Assert.True(WaitFor(g, () => GameRun.Find<MyBanner>().IsSuccess()));
+			Assert.Contains("image MyBannerImage", g.Do("show"));
+
+			// A second title visit the same day grants nothing.
+			g.Do("click CreditButton", "wait 1.5", "click BackButton", "wait 1.5");
+			Assert.Equal("TitleScene", Engine.SceneName);
+			g.Do("wait 2");
+			Assert.Equal(1, GlobalData.GetHelpPoint());
+		}
+	}
+
+	[Fact]
+	public void WithoutTheServerTheTitleWorksAndGrantsNothing()
+	{
+		using (GameRun g = new GameRun()) {
+			Assert.True(WaitFor(g, () => GameRun.Find<MyBanner>().IsStop()));
+			Assert.False(GameRun.Find<MyBanner>().IsSuccess());
+			Assert.Equal(0, GlobalData.GetHelpPoint());
+			Assert.Equal(0, SavedDay());
+			Assert.Contains("text StageNum: 1", g.Do("show"));
+			Assert.Contains("scene GameMainScene", g.Do("click StartButton", "wait 1"));
+		}
+	}
+}

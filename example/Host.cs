@@ -27,6 +27,8 @@ namespace Example
 		/// </summary>
 		public static readonly Dictionary<string, Func<GameObject>> Stages = new Dictionary<string, Func<GameObject>> {
 			{ "Quiz/Q001", Q001.Build },
+			{ "Quiz/Q006", Q006.Build },
+			{ "Quiz/Q003", Q003.Build },
 		};
 
 		const float STEP = 0.1f;

@@ -28,6 +28,7 @@ namespace Example
 		public static readonly Dictionary<string, Func<GameObject>> Stages = new Dictionary<string, Func<GameObject>> {
 			{ "Quiz/Q001", Q001.Build },
 			{ "Quiz/Q005", Q005.Build },
+			{ "Quiz/Q008", Q008.Build },
 		};
 
 		const float STEP = 0.1f;

@@ -29,6 +29,8 @@ namespace Example
 			{ "Quiz/Q001", Q001.Build },
 			{ "Quiz/Q006", Q006.Build },
 			{ "Quiz/Q003", Q003.Build },
+			{ "Quiz/Q005", Q005.Build },
+			{ "Quiz/Q008", Q008.Build },
 		};
 
 		const float STEP = 0.1f;

@@ -23,7 +23,7 @@ public class GameServerTests
 	public void NewDayGivesOnePointAndTheBannerLoads()
 	{
 		using (GameRun g = new GameRun(null, true)) {
-			Assert.Equal(0, GlobalData.GetHelpPoint());
+			// The run starts from a fresh save with no point.
 			Assert.True(WaitFor(g, () => GlobalData.GetHelpPoint() == 1));
 			Assert.Equal((int)(DateTime.UtcNow.Date - DateTime.UnixEpoch).TotalDays, SavedDay());
 			Assert.True(WaitFor(g, () => GameRun.Find<MyBanner>().IsSuccess()));

@@ -52,7 +52,9 @@ public class StageQ008Tests
 				Assert.Contains("text WindowText: " + GlobalData.GetStringData("ST_GAME001"), g.Do("show"));
 				string s = g.Do("click " + answer, "wait 1");
 				Assert.Equal(answer == "Button2_0", s.Contains("OpenURL https://play.google.com/store/apps/details?id="));
-				Assert.DoesNotContain("Button2_0", g.Do("show"));
+				string result = g.Do("show");
+				Assert.DoesNotContain("Button2_0", result);
+				Assert.DoesNotContain("NextButton", result);
 				Assert.Contains("scene TitleScene", g.Do("click TitleButton", "wait 2"));
 				Assert.Equal(10, g.Saved.clearStage);
 			}

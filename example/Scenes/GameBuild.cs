@@ -10,6 +10,22 @@ namespace Example.Scenes
 	/// room arrows, the item list, the detail window, the fail and success results, the menu button
 	/// and the menu.
 	/// </summary>
+	/// <summary>
+	/// Stands in for the success result's animation clips: the final one ("Start2") shows no Next
+	/// button, the normal one ("Start") does.
+	/// </summary>
+	public class ResultClips : MonoBehaviour
+	{
+		public GameObject m_next;
+
+		void Update()
+		{
+			AnimatorStateInfo info = GetComponent<Animator>().GetCurrentAnimatorStateInfo(0);
+			if (info.IsName("Start2")) m_next.SetActive(false);
+			else if (info.IsName("Start")) m_next.SetActive(true);
+		}
+	}
+
 	public static class GameBuild
 	{
 		public static void Build()
@@ -55,6 +71,7 @@ namespace Example.Scenes
 			success.AddComponent<Success>();
 			Anim(success);
 			Text next = Txt("NextLabel", Btn("NextButton", success, -120, -200, 200, 70, game.ToNext).gameObject, 0, 0, "", 180, 50);
+			success.AddComponent<ResultClips>().m_next = next.transform.parent.gameObject;
 			Text successTitle = Txt("SuccessTitleLabel", Btn("TitleButton", success, 120, -200, 200, 70, game.ToTitle).gameObject, 0, 0, "", 180, 50);
 			Set(game, "m_Success", success.GetComponent<Success>());
 			Set(game, "m_changeText", Arr(failRetry, next, successTitle, failTitle));

@@ -27,6 +27,7 @@ namespace Example
 		/// </summary>
 		public static readonly Dictionary<string, Func<GameObject>> Stages = new Dictionary<string, Func<GameObject>> {
 			{ "Quiz/Q001", Q001.Build },
+			{ "Quiz/Q010", Q010.Build },
 		};
 
 		const float STEP = 0.1f;

@@ -27,6 +27,7 @@ namespace Example
 		/// </summary>
 		public static readonly Dictionary<string, Func<GameObject>> Stages = new Dictionary<string, Func<GameObject>> {
 			{ "Quiz/Q001", Q001.Build },
+			{ "Quiz/Q009", Q009.Build },
 			{ "Quiz/Q010", Q010.Build },
 		};
 

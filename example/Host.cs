@@ -31,6 +31,8 @@ namespace Example
 			{ "Quiz/Q003", Q003.Build },
 			{ "Quiz/Q005", Q005.Build },
 			{ "Quiz/Q008", Q008.Build },
+			{ "Quiz/Q009", Q009.Build },
+			{ "Quiz/Q010", Q010.Build },
 		};
 
 		const float STEP = 0.1f;

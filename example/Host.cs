@@ -27,6 +27,9 @@ namespace Example
 		/// </summary>
 		public static readonly Dictionary<string, Func<GameObject>> Stages = new Dictionary<string, Func<GameObject>> {
 			{ "Quiz/Q001", Q001.Build },
+			{ "Quiz/Q002", Q002.Build },
+			{ "Quiz/Q004", Q004.Build },
+			{ "Quiz/Q007", Q007.Build },
 		};
 
 		const float STEP = 0.1f;

@@ -33,6 +33,9 @@ namespace Example
 			{ "Quiz/Q008", Q008.Build },
 			{ "Quiz/Q009", Q009.Build },
 			{ "Quiz/Q010", Q010.Build },
+			{ "Quiz/Q002", Q002.Build },
+			{ "Quiz/Q004", Q004.Build },
+			{ "Quiz/Q007", Q007.Build },
 		};
 
 		const float STEP = 0.1f;

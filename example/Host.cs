@@ -27,15 +27,15 @@ namespace Example
 		/// </summary>
 		public static readonly Dictionary<string, Func<GameObject>> Stages = new Dictionary<string, Func<GameObject>> {
 			{ "Quiz/Q001", Q001.Build },
-			{ "Quiz/Q006", Q006.Build },
+			{ "Quiz/Q002", Q002.Build },
 			{ "Quiz/Q003", Q003.Build },
+			{ "Quiz/Q004", Q004.Build },
 			{ "Quiz/Q005", Q005.Build },
+			{ "Quiz/Q006", Q006.Build },
+			{ "Quiz/Q007", Q007.Build },
 			{ "Quiz/Q008", Q008.Build },
 			{ "Quiz/Q009", Q009.Build },
 			{ "Quiz/Q010", Q010.Build },
-			{ "Quiz/Q002", Q002.Build },
-			{ "Quiz/Q004", Q004.Build },
-			{ "Quiz/Q007", Q007.Build },
 		};
 
 		const float STEP = 0.1f;

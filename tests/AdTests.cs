@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -17,10 +16,7 @@ public class AdTests
 	static string Until(GameRun g, string what)
 	{
 		string s = "";
-		for (int i = 0; i < 100 && !s.Contains(what); i++) {
-			Thread.Sleep(20);
-			s = g.Do("wait 0.1", "show");
-		}
+		g.WaitFor(() => (s = g.Do("show")).Contains(what));
 		return s;
 	}
 

@@ -4,6 +4,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Threading;
 using Example;
 using UnityEngine;
 
@@ -67,6 +68,18 @@ public sealed class GameRun : IDisposable
 			m_host.Run(line);
 		}
 		return m_out.ToString().Substring(from);
+	}
+
+	/// <summary>
+	/// Runs frames, giving web requests some real time too, until done: at most 100 times 0.1 s.
+	/// </summary>
+	public bool WaitFor(Func<bool> done)
+	{
+		for (int i = 0; i < 100 && !done(); i++) {
+			Thread.Sleep(20);
+			Do("wait 0.1");
+		}
+		return done();
 	}
 
 	/// <summary>

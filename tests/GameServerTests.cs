@@ -8,12 +8,6 @@ using Xunit;
 /// </summary>
 public class GameServerTests
 {
-	static bool WaitFor(GameRun g, Func<bool> done)
-	{
-		for (int i = 0; i < 100 && !done(); i++) g.Do("wait 0.2");
-		return done();
-	}
-
 	static int SavedDay()
 	{
 		return SaveData.SaveDataFromByte(GlobalData.GetSaveBin()).helpDay;
@@ -24,9 +18,9 @@ public class GameServerTests
 	{
 		using (GameRun g = new GameRun(null, true)) {
 			// The run starts from a fresh save with no point.
-			Assert.True(WaitFor(g, () => GlobalData.GetHelpPoint() == 1));
+			Assert.True(g.WaitFor(() => GlobalData.GetHelpPoint() == 1));
 			Assert.Equal((int)(DateTime.UtcNow.Date - DateTime.UnixEpoch).TotalDays, SavedDay());
-			Assert.True(WaitFor(g, () => GameRun.Find<MyBanner>().IsSuccess()));
+			Assert.True(g.WaitFor(() => GameRun.Find<MyBanner>().IsSuccess()));
 			Assert.Contains("image MyBannerImage", g.Do("show"));
 
 			// A second title visit the same day grants nothing.
@@ -41,7 +35,7 @@ public class GameServerTests
 	public void WithoutTheServerTheTitleWorksAndGrantsNothing()
 	{
 		using (GameRun g = new GameRun()) {
-			Assert.True(WaitFor(g, () => GameRun.Find<MyBanner>().IsStop()));
+			Assert.True(g.WaitFor(() => GameRun.Find<MyBanner>().IsStop()));
 			Assert.False(GameRun.Find<MyBanner>().IsSuccess());
 			Assert.Equal(0, GlobalData.GetHelpPoint());
 			Assert.Equal(0, SavedDay());

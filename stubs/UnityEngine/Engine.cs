@@ -261,9 +261,7 @@ namespace UnityEngine
 			{
 				var c = (Component)o;
 				c.gameObject.m_components.Remove(c);
-				var mb = c as MonoBehaviour;
-				if (mb != null && mb.m_awoken) Send(mb, "OnDestroy");
-				c.m_destroyed = true;
+				DestroyComponent(c);
 			}
 			else
 			{
@@ -273,15 +271,17 @@ namespace UnityEngine
 
 		static void DestroyTree(GameObject go)
 		{
-			foreach (Component c in go.m_components.ToArray())
-			{
-				var mb = c as MonoBehaviour;
-				if (mb != null && mb.m_awoken) Send(mb, "OnDestroy");
-				c.m_destroyed = true;
-			}
+			foreach (Component c in go.m_components.ToArray()) DestroyComponent(c);
 			go.m_destroyed = true;
 			s_objects.Remove(go);
 			foreach (Transform t in go.transform.m_children.ToArray()) DestroyTree(t.gameObject);
+		}
+
+		static void DestroyComponent(Component c)
+		{
+			var mb = c as MonoBehaviour;
+			if (mb != null && mb.m_awoken) Send(mb, "OnDestroy");
+			c.m_destroyed = true;
 		}
 
 		static void LoadNow()

@@ -71,7 +71,14 @@ public class AdClass
 			{
 				m_amazon.Call( "Init", amazonKey, m_debug );
 			}
-
+		}
+		catch ( System.Exception )
+		{
+			m_amazon = null;
+		}
+		// The video ad is made even when the Java plugin is missing.
+		try
+		{
 			m_InterstitialVideoAd = NendAdInterstitialVideo.NewVideoAd( NendMovieSpotId, NendMovieApiKey );
 			// The fallback full-board ad is only added when a spot id is given.
 			if ( NendFullSpotId != string.Empty )
@@ -108,7 +115,7 @@ public class AdClass
 		}
 		catch ( System.Exception )
 		{
-			m_amazon = null;
+			m_InterstitialVideoAd = null;
 		}
 	}
 
@@ -232,6 +239,9 @@ public class AdClass
 							m_bannerMove++;
 						}
 					}
+				}else{
+					// No Java plugin: on to the nend banner, or back to 0 when stopped.
+					m_bannerMove = ( m_bannerStop == true ) ? 0 : 2;
 				}
 				break;
 		case 2: // nendバナーセット
@@ -294,6 +304,17 @@ public class AdClass
 					}
 					break;
 		case 50:	// NEND LOAD
+					// With no video ad this goes on as a failed load does.
+					if ( m_InterstitialVideoAd == null )
+					{
+						if ( m_amazonFlag )
+						{
+							StopAd();
+						}else{
+							m_interMove = 100;
+						}
+						break;
+					}
 					m_InterstitialVideoAd.Load();
 					m_interMove++;
 					break;

@@ -58,8 +58,14 @@ public class AliFile
 	//--------------------------
 	private void FileWrite()
 	{
-		// A write exception is not caught, so m_end stays false and IsEnd never turns true.
-		System.IO.File.WriteAllBytes( m_pass, m_data );
+		try
+		{
+			System.IO.File.WriteAllBytes( m_pass, m_data );
+		}
+		catch ( System.Exception )
+		{
+			// A failed write still ends, so IsEnd turns true.
+		}
 		m_end = true;
 	}
 

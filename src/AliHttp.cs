@@ -127,6 +127,7 @@ public class AliHttp : MonoBehaviour
 				m_result_text = request.downloadHandler.text;
 			}
 		}
+		request.Dispose();
 		m_isEnd = true;
 	}
 

@@ -61,7 +61,7 @@ public class AliLanguage
 		"ID_IN",
 		"UK",
 		"ET",
-		"NL ",
+		"NL",
 		"CA",
 		"EL",
 		"HR",

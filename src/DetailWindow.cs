@@ -46,12 +46,17 @@ public class DetailWindow : MonoBehaviour
     }
 
     /// <summary>
-    /// m_closeNG is cleared first, otherwise EndWindow would return without closing.
+    /// m_closeNG is cleared first, otherwise EndWindow would return without closing. A window still
+    /// opening is closed too.
     /// </summary>
     public void Reset()
     {
         m_closeNG = false;
         UnsetItemObject();
+        if (m_status == DETAIL_STATUS.DETAIL_STATUS_START_ANIM)
+        {
+            m_status = DETAIL_STATUS.DETAIL_STATUS_WAIT;
+        }
         EndWindow(false);
     }
 
@@ -65,7 +70,8 @@ public class DetailWindow : MonoBehaviour
     }
 
     /// <summary>
-    /// Opening while already open swaps the shown item without replaying the open animation.
+    /// Opening while already open swaps the shown item without replaying the open animation; opening
+    /// while closing opens the window again.
     /// </summary>
     public void StartWindow(ItemObject obj)
     {
@@ -78,7 +84,7 @@ public class DetailWindow : MonoBehaviour
         m_obj = obj;
         obj.SetDetailWindow(m_objParent);
 
-        if (m_status == DETAIL_STATUS.DETAIL_STATUS_NON)
+        if (m_status == DETAIL_STATUS.DETAIL_STATUS_NON || m_status == DETAIL_STATUS.DETAIL_STATUS_END_ANIM)
         {
             m_status = DETAIL_STATUS.DETAIL_STATUS_START_ANIM;
             GetComponent<Animator>().SetBool("WindowIn", true);

@@ -51,11 +51,9 @@ public class Q002_Himo : ItemObject
 			} else {
 				m_touchFlag = false;
 			}
-		}
-
-		if( m_pull ) {
-			// Acts only after the animator is back in Idle, so an event fires once per completed
-			// pull.
+		} else if( m_pull ) {
+			// Acts from the next frame, once the animator is back in Idle, so an event fires once
+			// per completed pull.
 			if( m_mainImage.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Idle") ) {
 				m_pull = false;
 				// First pull drops the bottle, second drops the stone, and any later pull fails

@@ -62,6 +62,7 @@ public class ItemList : MonoBehaviour {
 			m_listObject[i].UnsetListItem();
 		}
 		m_listObject.Clear();
+		m_page = 0;
 		LRButtonInteractable(false);
 	}
 

@@ -107,14 +107,18 @@ public class OwnPartsTests
 		Assert.False( AliTouch.IsTouch( -1 ) || AliTouch.IsTouch( 0 ) );
 	}
 
+	// What AdClass.Init finds by name.
+	static void AdObjects()
+	{
+		GameObject ad = new GameObject( "AdCanvas" );
+		new GameObject( "AdEndButton" ).transform.SetParent( ad.transform, false );
+		new GameObject( "NendBannerObject" ).AddComponent<NendAdBanner>();
+	}
+
 	[Fact]
 	public void AdsFallBackWithNoFillAndSucceedWithAFill()
 	{
-		Scene( () => {
-			GameObject ad = new GameObject( "AdCanvas" );
-			new GameObject( "AdEndButton" ).transform.SetParent( ad.transform, false );
-			new GameObject( "NendBannerObject" ).AddComponent<NendAdBanner>();
-		} );
+		Scene( AdObjects );
 		AdClass adClass = new AdClass();
 		adClass.Init( true, "key", "spot", "api", string.Empty, string.Empty, false, false );
 
@@ -136,5 +140,26 @@ public class OwnPartsTests
 		Assert.True( adClass.IsStopAd() );
 		Assert.True( adClass.IsAdSuccess() );
 		NendAdInterstitialVideo.TestFill = false;
+	}
+
+	[Fact]
+	public void WithoutTheJavaPluginTheVideoAdStillPlays()
+	{
+		Scene( AdObjects );
+		// Off-device: the Amazon plugin's Java class is missing while Init runs.
+		System.Collections.IDictionary classes = (System.Collections.IDictionary)typeof( AndroidJavaObject ).GetField( "s_classes", BindingFlags.NonPublic | BindingFlags.Static ).GetValue( null );
+		const string amazon = "com.ValtaNor.amazon.amazonlibrary.AmazonPluginMain";
+		object plugin = classes[amazon];
+		classes.Remove( amazon );
+		AdClass adClass = new AdClass();
+		adClass.Init( true, "key", "spot", "api", string.Empty, string.Empty, false, false );
+		classes[amazon] = plugin;
+
+		NendAdInterstitialVideo.TestFill = true;
+		adClass.StartAd();
+		for ( int i = 0; i < 6; i++ ) { Engine.Step(); adClass.Update(); }
+		NendAdInterstitialVideo.TestFill = false;
+		Assert.True( adClass.IsStopAd() );
+		Assert.True( adClass.IsAdSuccess() );
 	}
 }

@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Threading;
 using Xunit;
 
 public class SaveDataTests
@@ -61,5 +63,21 @@ public class SaveDataTests
 		GlobalData.SetClearStage( 2 );
 		Assert.Equal( 4, GlobalData.GetClearStage() );
 		GlobalData.SetSaveData( new SaveData() );
+	}
+
+	[Fact]
+	public void AFailedWriteStillEnds()
+	{
+		string dir = Path.Combine( Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString( "N" ) );
+		// save.bin is a folder, so the write throws.
+		Directory.CreateDirectory( Path.Combine( dir, "save.bin" ) );
+		Environment.SetEnvironmentVariable( "UNITY_PERSISTENT_DATA_PATH", dir );
+		AliFile file = new AliFile();
+		file.SaveFileData( "save.bin", GlobalData.GetSaveBin() );
+		for ( int i = 0; i < 100 && !file.IsEnd(); i++ ) {
+			Thread.Sleep( 10 );
+		}
+		Assert.True( file.IsEnd() );
+		Directory.Delete( dir, true );
 	}
 }

@@ -3,7 +3,8 @@ using Xunit;
 /// <summary>
 /// Job 6 on stage 1 (Q001): rooms, picking up, the item list, the detail window, using an item by
 /// dragging it from the list, the digit lock by tap and by hold, success; Retry reloads, Title
-/// returns with stage 2 unlocked and saved, Next moves on to the next stage.
+/// returns with stage 2 unlocked and saved, Next moves on to the next stage. A retry starts the
+/// item list on its first page and closes a detail window that is still opening.
 /// </summary>
 public class StagePlayTests
 {
@@ -52,6 +53,29 @@ public class StagePlayTests
 			g.Do("click NextButton", "wait 2");
 			Assert.Equal(1, GlobalData.GetStage());
 			Assert.Null(GameRun.Find<Quiz001>());
+		}
+	}
+
+	[Fact]
+	public void RetryWhileOnTheSecondListPageAndWithTheDetailWindowOpening()
+	{
+		string[] pen = { "click RoomRight", "click Cup/MainObject", "wait 1", "click CupPen", "wait 1", "click DetailClose", "wait 1" };
+		using (GameRun g = new GameRun(GameRun.Save(8))) {
+			g.Do("click StartButton", "wait 2");
+			g.Do(pen);
+			g.Do("click Cup/MainObject", "wait 1", "click CupHasami", "wait 1", "click DetailClose", "wait 1", "click RoomRight");
+			g.Do(StageQ003Tests.Take("Mannenn"));
+			g.Do("click RoomRight");
+			g.Do(StageQ003Tests.Take("Sannkaku"));
+			g.Do(StageQ003Tests.Take("Tape"));
+			g.Do("click RoomRight", "click RoomRight");
+			g.Do(StageQ003Tests.Take("Eraser"));
+			Assert.Contains("itemlist: Slot1=Eraser", g.Do("click RightButton", "show"));
+			string s = g.Do("click Jougi/MainObject", "click MenuButton", "click MenuRetry", "wait 2", "show");
+			Assert.DoesNotContain("DetailWindow", s);
+			Assert.DoesNotContain("Loading", s);
+			g.Do(pen);
+			Assert.Contains("itemlist: Slot1=Pen", g.Do("show"));
 		}
 	}
 }

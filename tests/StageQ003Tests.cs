@@ -6,7 +6,7 @@ using Xunit;
 /// </summary>
 public class StageQ003Tests
 {
-	static string[] Take(string item)
+	internal static string[] Take(string item)
 	{
 		return new string[] { "click " + item + "/MainObject", "wait 1", "click DetailClose", "wait 1" };
 	}

@@ -50,5 +50,11 @@ public class StringTableTests
 		for (int no = 1; no <= 35; no++) {
 			Assert.Contains("ST_HELP" + no.ToString("000"), ids);
 		}
+
+		// The language's column name, as a Dutch device gives it.
+		AliLanguage.ALI_LANGUAGE run = AliLanguage.g_lang;
+		AliLanguage.g_lang = AliLanguage.ALI_LANGUAGE.ALI_LANGUAGE_NL;
+		Assert.Equal("NL", AliLanguage.GetLanguageName());
+		AliLanguage.g_lang = run;
 	}
 }

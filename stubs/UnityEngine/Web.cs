@@ -35,7 +35,7 @@ namespace UnityEngine.Networking
 		public override bool isDone { get { return m_task.IsCompleted; } }
 	}
 
-	public class UnityWebRequest
+	public class UnityWebRequest : IDisposable
 	{
 		static readonly HttpClient s_client = new HttpClient(new HttpClientHandler { UseProxy = false }) { Timeout = TimeSpan.FromSeconds(30) };
 		string m_url;
@@ -58,6 +58,12 @@ namespace UnityEngine.Networking
 		public UnityWebRequestAsyncOperation SendWebRequest()
 		{
 			return new UnityWebRequestAsyncOperation { m_task = Task.Run(Send) };
+		}
+
+		// Lets go of the reply; nothing native to release here.
+		public void Dispose()
+		{
+			downloadHandler = null;
 		}
 
 		async Task Send()

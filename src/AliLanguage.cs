@@ -109,10 +109,10 @@ public class AliLanguage
 	{
 		try
 		{
-			AndroidJavaObject m_language = new AndroidJavaObject( "com.ValtaNor.language.languagelibrary.LanguageClass" );
-			if ( m_language != null )
+			AndroidJavaObject language = new AndroidJavaObject( "com.ValtaNor.language.languagelibrary.LanguageClass" );
+			if ( language != null )
 			{
-				int resultLanguage = m_language.CallStatic<int>( "GetLanguage" );
+				int resultLanguage = language.CallStatic<int>( "GetLanguage" );
 				{
 					// A negative result from the Java side falls through to Unity's system
 					// language.

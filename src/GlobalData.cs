@@ -35,7 +35,7 @@ public class SaveData
 	/// Inverse of SetByteFromInt. Negative values round-trip, because the top byte shifts into the
 	/// sign bit.
 	/// </summary>
-	public static int SetByteToInt( byte[] bin, int bin_no = 0 )
+	public static int GetByteToInt( byte[] bin, int bin_no = 0 )
 	{
 		int set = 0;
 		for( int i = 0; i < 4; i++ ){
@@ -114,7 +114,7 @@ public class SaveData
 		int cnt = 0;
 
 		// Ver
-		int ver = SetByteToInt( bin, 0 );
+		int ver = GetByteToInt( bin, 0 );
 		cnt += 4;
 
 		// バージョン1.1と1.2の長さ以外はダメ
@@ -129,16 +129,16 @@ public class SaveData
 		SaveData data = new SaveData();
 
 		// ClearStage
-		data.clearStage = SetByteToInt( bin, cnt );
+		data.clearStage = GetByteToInt( bin, cnt );
 		cnt += 4;
 		// HelpPoint
-		data.helpPoint = SetByteToInt( bin, cnt );
+		data.helpPoint = GetByteToInt( bin, cnt );
 		cnt += 4;
 		// HelpDayPoint
-		data.helpDayPoint = SetByteToInt( bin, cnt );
+		data.helpDayPoint = GetByteToInt( bin, cnt );
 		cnt += 4;
 		// HelpDay
-		data.helpDay = SetByteToInt( bin, cnt );
+		data.helpDay = GetByteToInt( bin, cnt );
 		cnt += 4;
 		// HelpFlag
 		for( int i = 0; i < data.helpFlag.Length; i++ ) {

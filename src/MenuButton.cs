@@ -225,7 +225,7 @@ public class MenuButton : MonoBehaviour {
 		}
     }
 
-	void IsSave(){
+	void SaveIfChanged(){
 		if (m_bgm != GlobalData.GetBGM () || m_se != GlobalData.GetSE () || m_fps != GlobalData.GetFps()) {
 			StartSave ();
 		}
@@ -252,7 +252,7 @@ public class MenuButton : MonoBehaviour {
 		switch (no) {
 		case 0: //戻る
 			m_scene.SEPlay(GLOBAL_DATA_DEFINE.GLOBAL_SE_CANCEL_NO);
-			IsSave ();
+			SaveIfChanged ();
 			m_ret = MENU_RETURN.MENU_RETURN_RETURN;
 			m_bg.SetActive (false);
 			break;
@@ -312,13 +312,13 @@ public class MenuButton : MonoBehaviour {
 			}
 			break;
 		case 7: //タイトルボタン
-			IsSave ();
+			SaveIfChanged ();
 			m_ret = MENU_RETURN.MENU_RETURN_TITLE;
 			m_bg.SetActive (false);
 			((GameParentScene)m_scene).ToTitle ();
 			break;
 		case 8: //リトライボタン
-			IsSave ();
+			SaveIfChanged ();
 			m_ret = MENU_RETURN.MENU_RETURN_RETRY;
 			m_bg.SetActive (false);
 			((GameParentScene)m_scene).Retry();

@@ -48,8 +48,8 @@ public class Q005_Bou1 : ItemObject {
 				ChangeDetailWindowNG(false);
 				m_status = STATUS.STATUS_ANIM_END;
 				// The saw is removed only after both sticks are cut.
-				var ana = GetItemClass<Q005_Bou2>();
-				if(ana.IsStop()) {
+				var bou = GetItemClass<Q005_Bou2>();
+				if(bou.IsStop()) {
 					m_scene.UnsetItemList(GetItemClass<Q005_Noko>());
 				}
 			}

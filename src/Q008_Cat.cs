@@ -18,7 +18,7 @@ public class Q008_Cat : ItemObject
 	private Text		m_text;
 
 	private STATUS		m_status;
-	private bool		m_s;
+	private bool		m_animWait;
 
 	void Start()
 	{
@@ -50,7 +50,7 @@ public class Q008_Cat : ItemObject
 		}
 
 		if(obj is Q008_Sara && ((Q008_Sara)obj).IsFood()){
-			m_s = true;
+			m_animWait = true;
 			PlaySe(m_se[0]);
 			m_mainImage.GetComponent<Animator>().SetTrigger("Fail");
 			m_status = STATUS.STATUS_FAIL_ANIM;
@@ -58,7 +58,7 @@ public class Q008_Cat : ItemObject
 			ChangeDetailWindowNG(true);
 		}
 		if(obj is Q008_Jarashi){
-			m_s = true;
+			m_animWait = true;
 			PlaySe(m_se[1]);
 			m_mainImage.GetComponent<Animator>().SetTrigger("Success");
 			m_status = STATUS.STATUS_SUCCESS_ANIM;
@@ -74,9 +74,9 @@ public class Q008_Cat : ItemObject
 		switch(m_status){
 		case STATUS.STATUS_FAIL_ANIM:
 		case STATUS.STATUS_SUCCESS_ANIM:
-			// m_s skips one frame so the new trigger is applied before normalizedTime is read.
-			if(m_s){
-				m_s = false;
+			// m_animWait skips one frame so the new trigger is applied before normalizedTime is read.
+			if(m_animWait){
+				m_animWait = false;
 			}
 			else{
 				AnimatorStateInfo info = m_mainImage.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0);

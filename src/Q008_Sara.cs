@@ -21,7 +21,7 @@ public class Q008_Sara : ItemObject
 	private int			m_touchId;
 	private Vector2		m_touchPos;
 	private Vector2		m_lastPos;
-	private Vector2		m_fastPos;
+	private Vector2		m_firstPos;
 
 
 	public bool IsFood()
@@ -101,7 +101,7 @@ public class Q008_Sara : ItemObject
 		}
 		else if(!m_touchFlag && -1 <= data.pointerId){
 			m_touchMoveFlag = false;
-			m_fastPos = m_sokoRect.position;
+			m_firstPos = m_sokoRect.position;
 			m_touchPos = AliTouch.GetTouchPos(data.pointerId);
 			m_touchId = data.pointerId;
 			m_touchFlag = true;
@@ -146,7 +146,7 @@ public class Q008_Sara : ItemObject
 					}
 				}
 
-				d = m_fastPos + d;
+				d = m_firstPos + d;
 				if(200.0f < d.x){
 					d.x = 200.0f;
 				}

@@ -39,7 +39,7 @@ public class Q009_Kagami : ItemObject {
 	}
 
 	//--------------------------------------
-	public bool IsDrawKnakisen() {
+	public bool IsDrawKankisen() {
 		return m_drawKankisen;
 	}
 

@@ -48,7 +48,7 @@ public class Q009_KankisenBlue : ItemObject {
 	public override void OnClick() {
 		// Clicks are ignored until the drawing has been revealed on the mirror. The first click
 		// starts the animation and later clicks open the detail window.
-		if(m_kagami.IsDrawKnakisen() == false) return;
+		if(m_kagami.IsDrawKankisen() == false) return;
 
 		if(m_clickFirst == false) {
 			PlayClickSe();

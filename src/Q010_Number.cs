@@ -33,8 +33,8 @@ public class Q010_Number : ItemObject {
 		}
 		
 		// 冷蔵庫@3
-		var r = this.GetItemClass<Q010_Refrigerator>();
-		if(r.IsOpen()) {
+		var refrigerator = this.GetItemClass<Q010_Refrigerator>();
+		if(refrigerator.IsOpen()) {
 			no += 3;
 		}
 		

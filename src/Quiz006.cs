@@ -7,8 +7,8 @@ public class Quiz006 : QuizData
 	/// </summary>
 	public override int GetHelpNo()
 	{
-		Q006_Obake ob = m_scene.GetItemClass<Q006_Obake>();
-		if(ob.IsSuccess()){
+		Q006_Obake obake = m_scene.GetItemClass<Q006_Obake>();
+		if(obake.IsSuccess()){
 			return(23);
 		}
 

@@ -4,16 +4,16 @@ using UnityEngine;
 public class Quiz009 : QuizData {
 	//--------------------------------------
 	public override int GetHelpNo() {
-		var obj1 = m_scene.GetItemClass<Q009_Kankisen>();
-		if(obj1.IsFogErase() == false) return 30;
+		var kankisen = m_scene.GetItemClass<Q009_Kankisen>();
+		if(kankisen.IsFogErase() == false) return 30;
 
-		var obj2 = m_scene.GetItemClass<Q009_Kagami>();
-		if(obj2.IsDrawKnakisen() == false) return 31;
+		var kagami = m_scene.GetItemClass<Q009_Kagami>();
+		if(kagami.IsDrawKankisen() == false) return 31;
 
-		var obj3 = m_scene.GetItemClass<Q009_KankisenBlue>();
-		if(obj3.IsDraw() == false) return 35;
+		var kankisenBlue = m_scene.GetItemClass<Q009_KankisenBlue>();
+		if(kankisenBlue.IsDraw() == false) return 35;
 
-		if(obj1.IsStop() == false) return 32;
+		if(kankisen.IsStop() == false) return 32;
 		
 		return 33;
 	}

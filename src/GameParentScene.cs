@@ -183,7 +183,7 @@ public class GameParentScene : ParentScene
                 int sel = GetWindowSelectButton();
                 if (sel == 0)
                 {
-                    Application.OpenURL("https://play.google.com/store/apps/details?id=YOUR_APP_ID");
+                    Application.OpenURL(GLOBAL_DATA_CONST.REVIEW_SITE);
                     m_phase = GAME_PARENT_SCENE_PHASE.GAME_PARENT_SCENE_END_ANIM_WAIT_PHASE;
                 }
                 else if (sel == 1)

@@ -235,7 +235,7 @@ public class MenuButton : MonoBehaviour {
 		if(MENU_PHASE.MENU_INFO_WAIT_PHASE <= m_phase && m_phase < (MENU_PHASE.MENU_INFO_WAIT_PHASE + m_info.Length)){
 			m_scene.SEPlay(GLOBAL_DATA_DEFINE.GLOBAL_SE_OK_NO);
 			m_phase++;
-			int p = (int)m_phase - (int)MENU_PHASE.MENU_INFO_WAIT_PHASE;
+			int p = m_phase - MENU_PHASE.MENU_INFO_WAIT_PHASE;
 			m_info [p - 1].SetActive (false);
 			if (p >= m_info.Length) {
 				m_phase = MENU_PHASE.MENU_WAIT_PHASE;

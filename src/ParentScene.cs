@@ -237,12 +237,12 @@ public class ParentScene : MonoBehaviour {
 
 	protected void StartLoadData(){
 		m_file = new AliFile ();
-		m_file.LoadFileData ("save.bin");
+		m_file.LoadFileData (GLOBAL_DATA_CONST.SAVE_DATA_FILE_NAME);
 	}
 
 	public void StartSaveData(){
 		m_file = new AliFile ();
-		m_file.SaveFileData ("save.bin", GlobalData.GetSaveBin ());
+		m_file.SaveFileData (GLOBAL_DATA_CONST.SAVE_DATA_FILE_NAME, GlobalData.GetSaveBin ());
 	}
 
 	/// <summary>

@@ -13,7 +13,7 @@ public class Q003_Clock : ItemObject {
 		STATUS_SANKAKU2,
 	}
 	[SerializeField]
-	private UnityEngine.AudioClip m_se;
+	private AudioClip m_se;
 	public Text m_text;
 	private STATUS m_status;
 	private ItemObject m_itemClickObject;
@@ -27,7 +27,7 @@ public class Q003_Clock : ItemObject {
 
 	public bool IsNeedle() {
 		// Relies on enum order: every state before STATUS_MARU counts as still needing the needle.
-		return ((int)m_status < (int)STATUS.STATUS_MARU);
+		return (m_status < STATUS.STATUS_MARU);
 	}
 	private void Start() {
 		base.Start();

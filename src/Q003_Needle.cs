@@ -27,7 +27,7 @@ public class Q003_Needle : ItemObject {
 	}
 	public bool IsStraight() {
 		// Only exactly 0 counts as straight; the angle moves in steps of 10.
-		return (m_rot==0)?true:false;
+		return (m_rot==0);
 	}
 	public int GetRot() {
 		return m_rot;

@@ -140,10 +140,10 @@ public class Q009_Kagami : ItemObject {
 				m3 *= m3;
 				var no = s + i * m_drawTexture.width;
 				
-				var c = (Color)m_buffer.GetValue(no);
+				var c = m_buffer[no];
 				c.a = (c.a * (m2 + m3)) / m1;
 				
-				m_buffer.SetValue(c, no);
+				m_buffer[no] = c;
 			}
 		}
 	}

@@ -8,9 +8,8 @@ public class Quiz001 : QuizData {
 		var binn = m_scene.GetItemClass<Q001_Binn>();
 		if(binn.IsRed()) return 3;
 		
-		var b = m_scene.GetItemClass<Q001_Binn>();
-		var i = m_scene.GetItemClass<Q001_Ishi>();
-		if(b.IsMainImageActiveSelf() == false && i.IsMainImageActiveSelf() == false) return 2;
+		var ishi = m_scene.GetItemClass<Q001_Ishi>();
+		if(binn.IsMainImageActiveSelf() == false && ishi.IsMainImageActiveSelf() == false) return 2;
 		
 		return 1;
 	}

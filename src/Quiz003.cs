@@ -25,8 +25,7 @@ public class Quiz003 : QuizData {
 			return 11;
 		}
 
-		var clock2 = m_scene.GetItemClass<Q003_Clock>();
-		if(clock2.IsNeedle()) {
+		if(clock.IsNeedle()) {
 			return 12;
 		}
 

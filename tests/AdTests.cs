@@ -5,9 +5,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 9: with no points, the offer, then the reward video (no fill) and the own banner with its
-/// 20-second countdown earn a saved point; with the server away, the failure notice. Job 10: the
-/// banner state machine on the title runs over the no-fill ad services and stops; leaving the
+/// With no points, the offer, then the reward video (no fill) and the own banner with its
+/// 20-second countdown earn a saved point; with the server away, the failure notice. Banners:
+/// the state machine on the title runs over the no-fill ad services and stops; leaving the
 /// title stops the banners.
 /// </summary>
 public class AdTests

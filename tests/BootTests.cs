@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 1: boot with no save (defaults, straight to the title) and with an unreadable save (the
+/// Boot with no save (defaults, straight to the title) and with an unreadable save (the
 /// notice, a tap, a fresh 35-byte save).
 /// </summary>
 public class BootTests

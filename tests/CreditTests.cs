@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 4: the credits show their headings, a link opens its URL, back returns to the title.
+/// The credits show their headings, a link opens its URL, back returns to the title.
 /// </summary>
 public class CreditTests
 {

@@ -3,8 +3,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 3 and the own banner: the title asks the game server stand-in for the day count and grants
-/// one daily point on a new day; MyBanner loads from it, and both give up without it.
+/// The daily hint point and the own banner: the title asks the game server stand-in for the day
+/// count and grants one daily point on a new day; MyBanner loads from it, and both give up without
+/// it.
 /// </summary>
 public class GameServerTests
 {

@@ -4,8 +4,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 5: the menu's settings (BGM, SE, frame rate, info pages, review), saved on close only when
-/// changed. Jobs 7 and 8 in stage 1: a hint or the answer bought with a point after a confirm
+/// The menu's settings (BGM, SE, frame rate, info pages, review), saved on close only when
+/// changed. In stage 1, a hint or the answer bought with a point after a confirm
 /// (daily points first), shown again without cost; the hint follows the stage state.
 /// </summary>
 public class MenuTests

@@ -1,7 +1,7 @@
 using Xunit;
 
 /// <summary>
-/// Job 11: stage 1 solved from its start, its hint number checked after each step.
+/// Stage 1 solved from its start, its hint number checked after each step.
 /// </summary>
 public class Stage1Tests
 {

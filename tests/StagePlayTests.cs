@@ -1,7 +1,7 @@
 using Xunit;
 
 /// <summary>
-/// Job 6 on stage 1 (Q001): rooms, picking up, the item list, the detail window, using an item by
+/// Stage play on stage 1 (Q001): rooms, picking up, the item list, the detail window, using an item by
 /// dragging it from the list, the digit lock by tap and by hold, success; Retry reloads, Title
 /// returns with stage 2 unlocked and saved, Next moves on to the next stage. A retry starts the
 /// item list on its first page and closes a detail window that is still opening.

@@ -3,7 +3,7 @@ using Example;
 using Xunit;
 
 /// <summary>
-/// Jobs 12, 14 and 17: stages 2 (Q004), 4 (Q007) and 7 (Q002) solved from their start with the
+/// Stages 2 (Q004), 4 (Q007) and 7 (Q002) solved from their start with the
 /// hint number checked after each step, and each stage's failure paths ending in the fail result.
 /// </summary>
 public class StageQ002Q004Q007Tests

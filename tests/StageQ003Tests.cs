@@ -1,7 +1,7 @@
 using Xunit;
 
 /// <summary>
-/// Job 19: stage 9 (Q003) solved from its start with the hint after each step (9 to 15); the
+/// Stage 9 (Q003) solved from its start with the hint after each step (9 to 15); the
 /// needle pushed in bent comes back to the item list on retry, and goes in once straightened.
 /// </summary>
 public class StageQ003Tests

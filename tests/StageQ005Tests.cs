@@ -1,7 +1,7 @@
 using Xunit;
 
 /// <summary>
-/// Job 16: stage 6 (Q005) solved from its start, its hint number checked after each step: the
+/// Stage 6 (Q005) solved from its start, its hint number checked after each step: the
 /// second stick cut, the first cut and set in the hole, the second set; the bee then calms.
 /// </summary>
 public class StageQ005Tests

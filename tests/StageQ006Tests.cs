@@ -1,7 +1,7 @@
 using Xunit;
 
 /// <summary>
-/// Job 15: stage 5 (Q006) solved from its start with the hint after each step (22 until the
+/// Stage 5 (Q006) solved from its start with the hint after each step (22 until the
 /// ghost is photographed with the X in place, then 23), and its fail path: the photo taken before
 /// the X is in place.
 /// </summary>

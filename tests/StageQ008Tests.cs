@@ -1,9 +1,9 @@
 using Xunit;
 
 /// <summary>
-/// Job 20: stage 10 (Q008) solved from its start, its hint number checked after each step: the
+/// Stage 10 (Q008) solved from its start, its hint number checked after each step: the
 /// teaser to the cat, the food on the plate and the label read, the plate to the man, the door.
-/// Job 21: the last clear brings the rating prompt; Yes opens the store page; after either answer
+/// The last clear brings the rating prompt; Yes opens the store page; after either answer
 /// the result's Title button returns to the title.
 /// </summary>
 public class StageQ008Tests

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Job 18: stage 8 (Q009) solved from its start, its hint number checked after each step: three
+/// Stage 8 (Q009) solved from its start, its hint number checked after each step: three
 /// blades on the fan clear the fog, the wiped mirror shows the blue fan, the plane stops the fan,
 /// the blue fan turns, the door opens.
 /// </summary>

@@ -2,7 +2,7 @@ using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>
-/// Job 13: stage 3 (Q010) solved from its start; the power meter's digits follow the light, the
+/// Stage 3 (Q010) solved from its start; the power meter's digits follow the light, the
 /// TV, the fridge and the plugged-in coffee maker; hint 34 throughout.
 /// </summary>
 public class StageQ010Tests

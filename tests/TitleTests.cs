@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 2: the stage picker wraps over the unlocked stages only, the chosen stage starts, credits
+/// The stage picker wraps over the unlocked stages only, the chosen stage starts, credits
 /// open, BGM plays, and the form button is there only in Japanese.
 /// </summary>
 public class TitleTests
